@@ -64,18 +64,19 @@ namespace Canon_Lens_Date
 
             this.Dispatcher.BeginInvoke(() =>
                 {
+                    ad.Visibility = Visibility.Collapsed;
                 }
             );
         }
 
         private void ApplicationBarAboutButton_Click(object sender, EventArgs e)
         {
-            NavigationService.Navigate(new Uri("/Help.xaml", UriKind.Relative));
+            NavigationService.Navigate(new Uri("/About.xaml", UriKind.Relative));
         }
 
         private void ApplicationBarHelpButton_Click(object sender, EventArgs e)
         {
-            NavigationService.Navigate(new Uri("/About.xaml", UriKind.Relative));
+            NavigationService.Navigate(new Uri("/Help.xaml", UriKind.Relative));
         }
 
         private void btnCalculate_Click(object sender, RoutedEventArgs e)
@@ -98,7 +99,7 @@ namespace Canon_Lens_Date
 
         /// <summary>
         /// Reads positions 0, 1, 2-3 and 4-5 of the code. Any exception from the month conversion
-        /// is caught here and shown as the generic error with an empty detail.
+        /// is caught here and shown as the generic error with the exception's message.
         /// </summary>
         private void ProcessCalculation(string lensCode)
         {
@@ -109,9 +110,9 @@ namespace Canon_Lens_Date
                 tbMonthOfManufactureResult.Text = this.GetMonthManufacture(lensCode.Substring(2, 2));
                 tbOldInternalCanonCodeResult.Text = lensCode.Substring(4);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                MessageBox.Show(String.Format(AppResources.MessageError, String.Empty), ApplicationTitle.Text, MessageBoxButton.OK);
+                MessageBox.Show(String.Format(AppResources.MessageError, ex.Message), ApplicationTitle.Text, MessageBoxButton.OK);
             }
         }
 
@@ -132,8 +133,8 @@ namespace Canon_Lens_Date
 
         /// <summary>
         /// Each letter stands for years 26 apart, so A covers 1960 and 1986. The third year in the
-        /// cycle is appended only when the current year equals it. For example, "A" read in 2012
-        /// gives "1960, 1986, 2012".
+        /// cycle is appended once the current year has reached it. For example, "A" read in 2012
+        /// or later gives "1960, 1986, 2012".
         /// </summary>
         private string GetYearManufacture(string codeYear)
         {
@@ -142,57 +143,57 @@ namespace Canon_Lens_Date
             switch (codeYear)
             {
                 case "A":
-                    return "1960, 1986" + ((year == 2012) ? ", 2012" : string.Empty);
+                    return "1960, 1986" + ((year >= 2012) ? ", 2012" : string.Empty);
                 case "B":
-                    return "1961, 1987" + ((year == 2013) ? ", 2013" : string.Empty);
+                    return "1961, 1987" + ((year >= 2013) ? ", 2013" : string.Empty);
                 case "C":
-                    return "1962, 1988" + ((year == 2014) ? ", 2014" : string.Empty);
+                    return "1962, 1988" + ((year >= 2014) ? ", 2014" : string.Empty);
                 case "D":
-                    return "1963, 1989" + ((year == 2015) ? ", 2015" : string.Empty);
+                    return "1963, 1989" + ((year >= 2015) ? ", 2015" : string.Empty);
                 case "E":
-                    return "1964, 1990" + ((year == 2016) ? ", 2016" : string.Empty);
+                    return "1964, 1990" + ((year >= 2016) ? ", 2016" : string.Empty);
                 case "F":
-                    return "1965, 1991" + ((year == 2017) ? ", 2017" : string.Empty);
+                    return "1965, 1991" + ((year >= 2017) ? ", 2017" : string.Empty);
                 case "G":
-                    return "1966, 1992" + ((year == 2018) ? ", 2018" : string.Empty);
+                    return "1966, 1992" + ((year >= 2018) ? ", 2018" : string.Empty);
                 case "H":
-                    return "1967, 1993" + ((year == 2019) ? ", 2019" : string.Empty);
+                    return "1967, 1993" + ((year >= 2019) ? ", 2019" : string.Empty);
                 case "I":
-                    return "1968, 1994" + ((year == 2020) ? ", 2020" : string.Empty);
+                    return "1968, 1994" + ((year >= 2020) ? ", 2020" : string.Empty);
                 case "J":
-                    return "1969, 1995" + ((year == 2021) ? ", 2021" : string.Empty);
+                    return "1969, 1995" + ((year >= 2021) ? ", 2021" : string.Empty);
                 case "K":
-                    return "1970, 1996" + ((year == 2022) ? ", 2022" : string.Empty);
+                    return "1970, 1996" + ((year >= 2022) ? ", 2022" : string.Empty);
                 case "L":
-                    return "1971, 1997" + ((year == 2023) ? ", 2023" : string.Empty);
+                    return "1971, 1997" + ((year >= 2023) ? ", 2023" : string.Empty);
                 case "M":
-                    return "1972, 1998" + ((year == 2024) ? ", 2024" : string.Empty);
+                    return "1972, 1998" + ((year >= 2024) ? ", 2024" : string.Empty);
                 case "N":
-                    return "1973, 1999" + ((year == 2025) ? ", 2025" : string.Empty);
+                    return "1973, 1999" + ((year >= 2025) ? ", 2025" : string.Empty);
                 case "O":
-                    return "1974, 2000" + ((year == 2026) ? ", 2026" : string.Empty);
+                    return "1974, 2000" + ((year >= 2026) ? ", 2026" : string.Empty);
                 case "P":
-                    return "1975, 2001" + ((year == 2027) ? ", 2027" : string.Empty);
+                    return "1975, 2001" + ((year >= 2027) ? ", 2027" : string.Empty);
                 case "Q":
-                    return "1976, 2002" + ((year == 2028) ? ", 2028" : string.Empty);
+                    return "1976, 2002" + ((year >= 2028) ? ", 2028" : string.Empty);
                 case "R":
-                    return "1977, 2003" + ((year == 2029) ? ", 2029" : string.Empty);
+                    return "1977, 2003" + ((year >= 2029) ? ", 2029" : string.Empty);
                 case "S":
-                    return "1978, 2004" + ((year == 2030) ? ", 2030" : string.Empty);
+                    return "1978, 2004" + ((year >= 2030) ? ", 2030" : string.Empty);
                 case "T":
-                    return "1979, 2005" + ((year == 2031) ? ", 2031" : string.Empty);
+                    return "1979, 2005" + ((year >= 2031) ? ", 2031" : string.Empty);
                 case "U":
-                    return "1980, 2006" + ((year == 2032) ? ", 2032" : string.Empty);
+                    return "1980, 2006" + ((year >= 2032) ? ", 2032" : string.Empty);
                 case "V":
-                    return "1981, 2007" + ((year == 2033) ? ", 2033" : string.Empty);
+                    return "1981, 2007" + ((year >= 2033) ? ", 2033" : string.Empty);
                 case "W":
-                    return "1982, 2008" + ((year == 2034) ? ", 2034" : string.Empty);
+                    return "1982, 2008" + ((year >= 2034) ? ", 2034" : string.Empty);
                 case "X":
-                    return "1983, 2009" + ((year == 2035) ? ", 2035" : string.Empty);
+                    return "1983, 2009" + ((year >= 2035) ? ", 2035" : string.Empty);
                 case "Y":
-                    return "1984, 2010" + ((year == 2036) ? ", 2036" : string.Empty);
+                    return "1984, 2010" + ((year >= 2036) ? ", 2036" : string.Empty);
                 case "Z":
-                    return "1985, 2011" + ((year == 2037) ? ", 2037" : string.Empty);
+                    return "1985, 2011" + ((year >= 2037) ? ", 2037" : string.Empty);
                 default:
                     return AppResources.TextUnknown;
             } 
