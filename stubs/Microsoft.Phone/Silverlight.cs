@@ -105,21 +105,13 @@ namespace System.Windows
         OK
     }
 
-    public enum MessageBoxResult
-    {
-        OK
-    }
-
     public static class MessageBox
     {
         /// <summary>
         /// The phone shows the box and the user taps OK.
         /// </summary>
-        public static MessageBoxResult Show(string messageBoxText, string caption, MessageBoxButton button)
-        {
+        public static void Show(string messageBoxText, string caption, MessageBoxButton button) =>
             Console.WriteLine($"[{caption}] {messageBoxText} [{button}]");
-            return MessageBoxResult.OK;
-        }
     }
 }
 
