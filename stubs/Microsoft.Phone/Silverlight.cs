@@ -212,7 +212,7 @@ namespace System.Windows.Markup
         {
             var binding = Regex.Match(text, @"^\{Binding Path=([\w.]+), Source=\{StaticResource (\w+)\}\}$");
             if (!binding.Success)
-                return type.IsEnum ? Enum.Parse(type, text) : Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
+                return Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
             var value = Application.Current.Resources[binding.Groups[2].Value];
             foreach (var name in binding.Groups[1].Value.Split('.'))
                 value = value.GetType().GetProperty(name).GetValue(value);
