@@ -21,7 +21,6 @@ namespace Canon_Lens_Date
             // version number.
             AssemblyName appName = new AssemblyName(Assembly.GetExecutingAssembly().FullName);
             Version appVersion = appName.Version;
-            string fullName = appName.FullName;
             string name = appName.Name;
 
             tbApplicationVersion.Text = string.Format("{0} v{1}", name, appVersion.ToString());
